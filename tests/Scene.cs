@@ -1,0 +1,30 @@
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts on an empty scene and runs frames as Unity would.</summary>
+public abstract class SceneTest
+{
+    protected SceneTest() { Engine.Reset(); }
+
+    protected static T Add<T>(string name) where T : Component { return new GameObject(name).AddComponent<T>(); }
+
+    protected static void Frames(int count, float deltaTime = 0.1f)
+    {
+        for (int i = 0; i < count; i++) Engine.Frame(deltaTime);
+    }
+
+    /// <summary>Runs frames of 1/30 s until done() or 15 s of real time.</summary>
+    protected static void FramesUntil(System.Func<bool> done)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < 15)
+        {
+            Engine.Frame(1 / 30f);
+            Thread.Sleep(2);
+        }
+    }
+}
