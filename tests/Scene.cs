@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -11,6 +12,21 @@ public abstract class SceneTest
     protected SceneTest() { Engine.Reset(); }
 
     protected static T Add<T>(string name) where T : Component { return new GameObject(name).AddComponent<T>(); }
+
+    /// <summary>Sets a [SerializeField] private field, as the inspector would.</summary>
+    protected static void Set(object script, string field, object value)
+    {
+        script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
+    }
+
+    /// <summary>Presses a key in one frame and releases it in the next.</summary>
+    protected static void Press(string key)
+    {
+        Input.SetKey(key, true);
+        Engine.Frame(0.1f);
+        Input.SetKey(key, false);
+        Engine.Frame(0.1f);
+    }
 
     protected static void Frames(int count, float deltaTime = 0.1f)
     {
