@@ -19,7 +19,15 @@ public abstract class SceneTest
         script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
     }
 
-    /// <summary>Presses a key in one frame and releases it in the next.</summary>
+    /// <summary>A network prefab of that name in PhotonNetwork.PrefabCache.</summary>
+    protected static GameObject NetworkPrefab(string name)
+    {
+        var prefab = new GameObject(name);
+        prefab.AddComponent<PhotonView>();
+        return PhotonNetwork.PrefabCache[name] = Engine.Prefab(prefab);
+    }
+
+    /// <summary>Presses a key (or "mouse 0") in one frame and releases it in the next.</summary> in one frame and releases it in the next.</summary>
     protected static void Press(string key)
     {
         Input.SetKey(key, true);
