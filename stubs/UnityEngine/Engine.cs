@@ -241,7 +241,6 @@ namespace UnityEngine
         public static bool GetKey(string name) { return Held(s_Held, name); }
         public static bool GetKey(KeyCode key) { return GetKey(Name(key)); }
         public static bool GetKeyDown(string name) { return Held(s_Held, name) && !Held(s_WasHeld, name); }
-        public static bool GetKeyDown(KeyCode key) { return GetKeyDown(Name(key)); }
         public static bool GetKeyUp(string name) { return !Held(s_Held, name) && Held(s_WasHeld, name); }
         public static bool GetKeyUp(KeyCode key) { return GetKeyUp(Name(key)); }
         public static bool GetMouseButton(int button) { return GetKey("mouse " + button); }

@@ -15,9 +15,8 @@ namespace UnityEngine
     {
         readonly Dictionary<int, float> m_Floats = new Dictionary<int, float>();
 
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
 
-        public Shader shader { get; }
         public Color color { get; set; }
 
         public void SetFloat(int nameID, float value) { m_Floats[nameID] = value; }
