@@ -63,6 +63,7 @@ public class StartupTests : SceneTest
         {
             verifibootstrap boot = Program.BuildStartScene(url);
             FramesUntil(() => Application.quitRequested);
+            Assert.True(Application.quitRequested);
             Assert.Equal("pasBonneversion", Program.ShownPanel(boot));
             Assert.Equal("http://updates.example/FPShoot/update.html", Application.openedURL);
             Assert.True(PlayerPrefs.GetInt("compteincrement") > 0);
