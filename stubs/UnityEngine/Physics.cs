@@ -18,8 +18,9 @@ namespace UnityEngine
 
         internal bool Overlaps(Collider other)
         {
+            Vector3 lo = min, hi = max, otherLo = other.min, otherHi = other.max;
             for (int k = 0; k < 3; k++)
-                if (min[k] >= other.max[k] || other.min[k] >= max[k]) return false;
+                if (lo[k] >= otherHi[k] || otherLo[k] >= hi[k]) return false;
             return true;
         }
     }
@@ -53,6 +54,7 @@ namespace UnityEngine
             hitInfo = new RaycastHit { distance = float.MaxValue };
             foreach (Collider c in Colliders())
             {
+                Vector3 lo = c.min, hi = c.max;
                 float enter = float.MinValue, exit = float.MaxValue;
                 int axis = 0;
                 for (int k = 0; k < 3 && enter <= exit; k++)
@@ -60,10 +62,10 @@ namespace UnityEngine
                     float o = ray.origin[k], d = ray.direction[k];
                     if (Math.Abs(d) < 1e-9f)
                     {
-                        if (o < c.min[k] || o > c.max[k]) exit = float.MinValue;
+                        if (o < lo[k] || o > hi[k]) exit = float.MinValue;
                         continue;
                     }
-                    float t1 = (c.min[k] - o) / d, t2 = (c.max[k] - o) / d;
+                    float t1 = (lo[k] - o) / d, t2 = (hi[k] - o) / d;
                     if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
                     if (t1 > enter) { enter = t1; axis = k; }
                     exit = Math.Min(exit, t2);
