@@ -10,8 +10,8 @@ public class AudioMus : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Reads the key "VolumeMusique". If the key was never saved, this gives 0.
-        MusicVolumeSlider.value = PlayerPrefs.GetFloat("VolumeMusique");
+        // Reads the key nomDuCham. If the key was never saved, this gives 0.
+        MusicVolumeSlider.value = PlayerPrefs.GetFloat(nomDuCham);
     }
 
 

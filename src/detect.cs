@@ -34,6 +34,12 @@ public class detect : MonoBehaviour
 	{
 		Debug.Log (other.gameObject.name);
 
+		// A remote player's copy ignores explosions: only the owner's player dies.
+		if(GetComponent<PhotonView>().isMine == false)
+		{
+			return;
+		}
+
 		// Touching an explosion, whether a scene copy or a spawned clone, ends play at once,
 		// whatever the health.
 		if(other.gameObject.name == "explode")

@@ -10,6 +10,8 @@ public class number : MonoBehaviour
 
     public float decompte = 20;
 
+	private bool switching;
+
 	void Start ()
 	{
 		clock = 0;
@@ -24,9 +26,10 @@ public class number : MonoBehaviour
 
 		clock2 = clock2 - Time.deltaTime;
 
-		// Once decompte seconds have passed, disconnects and loads "JeuCharg".
-		if(clock > decompte)
+		// Once decompte seconds have passed, disconnects and loads "JeuCharg", once.
+		if(clock > decompte && switching == false)
 		{
+			switching = true;
 			SwitchLevel("JeuCharg");
 		}
 

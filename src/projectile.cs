@@ -12,6 +12,12 @@ public class projectile : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other)
 	{
+		// Only the owner's copy acts; the network removal takes the other clients' copies.
+		if(GetComponent<PhotonView>().isMine == false)
+		{
+			return;
+		}
+
 		// Matching is by exact object name. Each listed object spawns an explosion and removes the
 		// projectile for every client. Renamed scene objects no longer stop it.
 		if(other.gameObject.name == "barrier")

@@ -54,6 +54,7 @@ public class verifibootstrap : MonoBehaviour {
 					}
 				}
 			}
+			www1.Dispose();
 			yield return new WaitForSeconds(1F);
 			PlayerPrefs.SetInt("compteincrement", PlayerPrefs.GetInt("compteincrement")+1);
 		}
@@ -72,6 +73,7 @@ public class verifibootstrap : MonoBehaviour {
 				bonneversion2=false;
 				verifier1000=true;
 			}
+			www2.Dispose();
 			yield return new WaitForSeconds(1F);
 			PlayerPrefs.SetInt("compteincrement", PlayerPrefs.GetInt("compteincrement")+1);
 		}

@@ -275,9 +275,12 @@ public class FightTests : SceneTest
     [Fact]
     public void ExplosionKillsThePlayerItTouches()
     {
-        Player();
+        Player(2);
         NetworkPrefab("explode").AddComponent<BoxCollider>().isTrigger = true;
         PhotonNetwork.Instantiate("explode", new Vector3(0.5f, 0, 0), Quaternion.identity, 0);
+        Frames(4);
+        Assert.NotEqual("mort", SceneManager.GetActiveScene().name);
+        Player();
         Frames(4);
         Assert.Equal("mort", SceneManager.GetActiveScene().name);
     }
@@ -350,18 +353,22 @@ public class FightTests : SceneTest
     [InlineData("maisonA")]
     public void RocketExplodesOnTheSceneryItEnters(string scenery)
     {
-        NetworkPrefab("explode");
+        NetworkPrefab("explode").tag = "explosion";
         GameObject rocket = NetworkPrefab("pro");
         rocket.AddComponent<projectile>();
         rocket.AddComponent<BoxCollider>().isTrigger = true;
         rocket = PhotonNetwork.Instantiate("pro", new Vector3(), Quaternion.Euler(0, 90, 0), 0);
+        GameObject theirs = PhotonNetwork.Instantiate("pro", new Vector3(0, 0, 3), Quaternion.Euler(0, 90, 0), 0);
+        theirs.GetComponent<PhotonView>().ownerId = 2;
         Box("arbre", new Vector3(5, 0, 0));
         Box(scenery, new Vector3(10, 0, 0));
+        Box(scenery, new Vector3(10, 0, 3));
         Frames(2);
         Assert.Equal(new Vector3(10, 0, 0).ToString(), rocket.transform.position.ToString());
         Assert.Null(GameObject.Find("explode(Clone)"));
         Frames(1);
         Assert.False(rocket);
-        Assert.Equal(new Vector3(10, 0, 0).ToString(), GameObject.Find("explode(Clone)").transform.position.ToString());
+        Assert.True(theirs);
+        Assert.Equal(new Vector3(10, 0, 0).ToString(), GameObject.FindGameObjectsWithTag("explosion").Single().transform.position.ToString());
     }
 }

@@ -27,7 +27,7 @@ public abstract class SceneTest
         return PhotonNetwork.PrefabCache[name] = Engine.Prefab(prefab);
     }
 
-    /// <summary>Presses a key (or "mouse 0") in one frame and releases it in the next.</summary> in one frame and releases it in the next.</summary>
+    /// <summary>Presses a key (or "mouse 0") in one frame and releases it in the next.</summary>
     protected static void Press(string key)
     {
         Input.SetKey(key, true);

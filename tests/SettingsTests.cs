@@ -30,6 +30,12 @@ public class SettingsTests : SceneTest
         music.MusicVolumeSlider.value = 0.8f;
         Frames(1);
         Assert.Equal(0.8f, PlayerPrefs.GetFloat("VolumeMusique"));
+        PlayerPrefs.SetFloat("VolumeMenu", 0.6f);
+        var menu = Add<AudioMus>("menu");
+        menu.nomDuCham = "VolumeMenu";
+        menu.MusicVolumeSlider = menu.gameObject.AddComponent<Slider>();
+        Frames(1);
+        Assert.Equal(0.6f, PlayerPrefs.GetFloat("VolumeMenu"));
     }
 
     [Fact]

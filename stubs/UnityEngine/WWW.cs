@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         readonly Task<string> m_Get;
@@ -18,5 +18,8 @@ namespace UnityEngine
         public string text { get { return m_Get.IsCompletedSuccessfully ? m_Get.Result : ""; } }
 
         public string error { get { return m_Get.IsCompleted && !m_Get.IsCompletedSuccessfully ? "no answer" : null; } }
+
+        /// <summary>Nothing is held past the answer here; Unity releases its native request.</summary>
+        public void Dispose() { }
     }
 }
