@@ -38,8 +38,9 @@ public static class Program
         while (clock.Elapsed.TotalSeconds < 20)
         {
             Engine.Frame(1 / 30f);
-            if (ShownPanel(boot) != shown)
-                Console.WriteLine("panel shown: " + (shown = ShownPanel(boot)));
+            string now = ShownPanel(boot);
+            if (now != shown)
+                Console.WriteLine("panel shown: " + (shown = now));
             if (SceneManager.GetActiveScene().name != "")
             {
                 Console.WriteLine("scene " + SceneManager.GetActiveScene().name + " is loaded");
