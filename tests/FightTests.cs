@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
 
@@ -269,7 +268,7 @@ public class FightTests : SceneTest
             Frames(2);
         }
         Frames(3);
-        Assert.Equal(death, SceneManager.GetActiveScene().name);
+        Assert.Equal(death, Scene);
     }
 
     [Fact]
@@ -279,10 +278,10 @@ public class FightTests : SceneTest
         NetworkPrefab("explode").AddComponent<BoxCollider>().isTrigger = true;
         PhotonNetwork.Instantiate("explode", new Vector3(0.5f, 0, 0), Quaternion.identity, 0);
         Frames(4);
-        Assert.NotEqual("mort", SceneManager.GetActiveScene().name);
+        Assert.NotEqual("mort", Scene);
         Player();
         Frames(4);
-        Assert.Equal("mort", SceneManager.GetActiveScene().name);
+        Assert.Equal("mort", Scene);
     }
 
     static GameObject Crate(WeaponController owner, float x)

@@ -1,10 +1,8 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : SceneTest
 {
-    static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
     static CameSceneChange ChargeScene()
     {

@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,6 +11,8 @@ using Xunit;
 public abstract class SceneTest
 {
     protected SceneTest() { Engine.Reset(); }
+
+    protected static string Scene { get { return SceneManager.GetActiveScene().name; } }
 
     protected static T Add<T>(string name) where T : Component { return new GameObject(name).AddComponent<T>(); }
 

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class StartupTests : SceneTest
@@ -48,8 +47,8 @@ public class StartupTests : SceneTest
             verifibootstrap boot = Program.BuildStartScene(url);
             Frames(60, 1 / 30f);
             Assert.Equal("connxionInternet", Program.ShownPanel(boot));
-            FramesUntil(() => SceneManager.GetActiveScene().name != "");
-            Assert.Equal("acceuil", SceneManager.GetActiveScene().name);
+            FramesUntil(() => Scene != "");
+            Assert.Equal("acceuil", Scene);
             Assert.True(boot.chargement.activeSelf);
             Assert.False(Application.quitRequested);
         }
@@ -67,7 +66,7 @@ public class StartupTests : SceneTest
             Assert.Equal("pasBonneversion", Program.ShownPanel(boot));
             Assert.Equal("http://updates.example/FPShoot/update.html", Application.openedURL);
             Assert.True(PlayerPrefs.GetInt("compteincrement") > 0);
-            Assert.Equal("", SceneManager.GetActiveScene().name);
+            Assert.Equal("", Scene);
         }
     }
 
