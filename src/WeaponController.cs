@@ -29,9 +29,9 @@ public class WeaponController : MonoBehaviour {
 	public int[] armesTempDeRecharge;
 	public int[] armesNombreDeBalle;
 	public float[] armesIntervaleTemps;
-	float var1temp=0;
-	int var2temp=0;
-	float var3temp=0;
+	float tirbonPrecedent=0;
+	int ballesTirees=0;
+	float clockRecharge=0;
 	public bool networkViewBool;
 	public Camera AimCamera1;
 	public Camera AimCamera2;
@@ -40,11 +40,11 @@ public class WeaponController : MonoBehaviour {
 	public detect detecteur;
 	bool txtmapaffiche=false;
 	public int grenade = 0;
-	bool sadevraismarcher = false;
+	bool pauseApresTouche = false;
 	float clock3 = 0;
 	int valPeridode=0;
     public bool deplacementObj = false;
-    int valtemporary;
+    int tirage;
 	// Use this for initialization
 	void Start () {
 		inventaireselection=1;
@@ -87,8 +87,8 @@ public class WeaponController : MonoBehaviour {
             }
             else
             {
-                latetatoto = (armesNombreDeBalle[pistoletType-1]-var2temp)+"/"+armesNombreDeBalle[pistoletType-1];
-                if ((armesNombreDeBalle[pistoletType-1]-var2temp)<0)
+                latetatoto = (armesNombreDeBalle[pistoletType-1]-ballesTirees)+"/"+armesNombreDeBalle[pistoletType-1];
+                if ((armesNombreDeBalle[pistoletType-1]-ballesTirees)<0)
                 {
                     latetatoto = "0/"+armesNombreDeBalle[pistoletType-1]+"";
                 }
@@ -101,17 +101,17 @@ public class WeaponController : MonoBehaviour {
 			{
 				clock2 = 0;
 				val=0;
-				sadevraismarcher = true;
+				pauseApresTouche = true;
 			}
 		}
-		if (sadevraismarcher == true)
+		if (pauseApresTouche == true)
 		{
 			clock3 += Time.deltaTime;
 			val=0;
 			if (clock3 > 0.4f)
 			{
 				clock3 = 0;
-				sadevraismarcher = false;
+				pauseApresTouche = false;
 			}
 		}
 		if (val != valPeridode && val != 0)
@@ -201,7 +201,7 @@ public class WeaponController : MonoBehaviour {
 		        pistoletType = inventaire[inventaireselection-1];
 		        if (pistoletType>0)
 		        {
-		            var2temp = armesNombreDeBalle[pistoletType-1]+1;
+		            ballesTirees = armesNombreDeBalle[pistoletType-1]+1;
 		        }
 		    }
 		    if(Input.GetKeyDown("r")||Input.GetKeyDown ("joystick button 6"))
@@ -349,40 +349,40 @@ public class WeaponController : MonoBehaviour {
 		            if (hit.collider.name=="armeInOBJ(Clone)")
 		            {
 		                Destroy(hit.transform.gameObject);
-			        	valtemporary=Random.Range(1,101);
-			            if (valtemporary == 101)
+			        	tirage=Random.Range(1,101);
+			            if (tirage == 101)
 			            {
-			                valtemporary = 100;
+			                tirage = 100;
 			            }
-			            if (valtemporary < 20)
+			            if (tirage < 20)
 			            {
 			                pistoletType = 1;
 			            }
-			            if (valtemporary > 19 && valtemporary < 30)
+			            if (tirage > 19 && tirage < 30)
 			            {
 			                pistoletType = 2;
 			            }
-			            if (valtemporary > 29 && valtemporary < 50)
+			            if (tirage > 29 && tirage < 50)
 			            {
 			                pistoletType = 3;
 			            }
-			            if (valtemporary > 49 && valtemporary < 60)
+			            if (tirage > 49 && tirage < 60)
 			            {
 			                pistoletType = 4;
 			            }
-			            if (valtemporary > 59 && valtemporary < 80)
+			            if (tirage > 59 && tirage < 80)
 			            {
 			                pistoletType = 5;
 			            }
-			            if (valtemporary > 79 && valtemporary < 86)
+			            if (tirage > 79 && tirage < 86)
 			            {
 			                pistoletType = 6;
 			            }
-			            if (valtemporary > 85  && valtemporary < 90)
+			            if (tirage > 85  && tirage < 90)
 			            {
 			                pistoletType = 1;
 			            }
-			            if (valtemporary > 89  && valtemporary < 111)
+			            if (tirage > 89  && tirage < 111)
 			            {
 			                pistoletType = 3;
 			            }
@@ -412,45 +412,45 @@ public class WeaponController : MonoBehaviour {
 			            	inventaireselection = inventaireselection;
 			            }
 			            pistoletType = inventaire[inventaireselection-1];
-				        var2temp = armesNombreDeBalle[pistoletType-1]+1;
+				        ballesTirees = armesNombreDeBalle[pistoletType-1]+1;
 		            }
 		            if (hit.collider.name=="armeInOBJ")
 		            {
 		                Destroy(hit.transform.gameObject);
-			        	valtemporary=Random.Range(1,101);
-			            if (valtemporary == 101)
+			        	tirage=Random.Range(1,101);
+			            if (tirage == 101)
 			            {
-			                valtemporary = 100;
+			                tirage = 100;
 			            }
-			            if (valtemporary < 20)
+			            if (tirage < 20)
 			            {
 			                pistoletType = 1;
 			            }
-			            if (valtemporary > 19 && valtemporary < 30)
+			            if (tirage > 19 && tirage < 30)
 			            {
 			                pistoletType = 2;
 			            }
-			            if (valtemporary > 29 && valtemporary < 50)
+			            if (tirage > 29 && tirage < 50)
 			            {
 			                pistoletType = 3;
 			            }
-			            if (valtemporary > 49 && valtemporary < 60)
+			            if (tirage > 49 && tirage < 60)
 			            {
 			                pistoletType = 4;
 			            }
-			            if (valtemporary > 59 && valtemporary < 80)
+			            if (tirage > 59 && tirage < 80)
 			            {
 			                pistoletType = 5;
 			            }
-			            if (valtemporary > 79 && valtemporary < 86)
+			            if (tirage > 79 && tirage < 86)
 			            {
 			                pistoletType = 6;
 			            }
-			            if (valtemporary > 85  && valtemporary < 90)
+			            if (tirage > 85  && tirage < 90)
 			            {
 			                pistoletType = 1;
 			            }
-			            if (valtemporary > 89  && valtemporary < 111)
+			            if (tirage > 89  && tirage < 111)
 			            {
 			                pistoletType = 3;
 			            }
@@ -481,7 +481,7 @@ public class WeaponController : MonoBehaviour {
 
 			            }
 			            pistoletType = inventaire[inventaireselection-1];
-				        var2temp = armesNombreDeBalle[pistoletType-1]+1;
+				        ballesTirees = armesNombreDeBalle[pistoletType-1]+1;
 		            }
 		        }
 		    }	
@@ -491,7 +491,7 @@ public class WeaponController : MonoBehaviour {
         {
             if (pistoletType > 0)
             {
-                if (Input.GetMouseButtonDown(0) || CrossPlatformInputManager.GetAxis("tirbon") > 0.2 && var1temp < 0.2)
+                if (Input.GetMouseButtonDown(0) || CrossPlatformInputManager.GetAxis("tirbon") > 0.2 && tirbonPrecedent < 0.2)
                 {
                     if (balles <= 0)
                     {
@@ -502,17 +502,17 @@ public class WeaponController : MonoBehaviour {
                         tirer = true;
                     }
                 }
-                if (Input.GetMouseButtonUp(0) || CrossPlatformInputManager.GetAxis("tirbon") < 0.2 && var1temp > 0.2)
+                if (Input.GetMouseButtonUp(0) || CrossPlatformInputManager.GetAxis("tirbon") < 0.2 && tirbonPrecedent > 0.2)
                 {
                     tirer = false;
                 }
                 if (CrossPlatformInputManager.GetAxis("tirbon") < 0.2)
                 {
-                    var1temp = 0;
+                    tirbonPrecedent = 0;
                 }
                 else
                 {
-                    var1temp = CrossPlatformInputManager.GetAxis("tirbon");
+                    tirbonPrecedent = CrossPlatformInputManager.GetAxis("tirbon");
                 }
             }
 		}
@@ -571,9 +571,9 @@ public class WeaponController : MonoBehaviour {
 		        }
 		        if(tirer)
 		        {
-		            var2temp+=1;
+		            ballesTirees+=1;
 		        }
-		        if(var2temp>armesNombreDeBalle[pistoletType-1])
+		        if(ballesTirees>armesNombreDeBalle[pistoletType-1])
 		        {
 					tirer = false;
 			        if (pistoletType == 6)
@@ -581,32 +581,32 @@ public class WeaponController : MonoBehaviour {
 			        	if(armesNombreDeBalle[pistoletType-1]>grenade)
 			        	{
 			        	}else{
-                            if (var3temp == 0)
+                            if (clockRecharge == 0)
                             {
                                 AudioSource audio1 = GetComponent<AudioSource>();
                                 audio1.Play();
                             }
-		                    var3temp+=Time.deltaTime;
-			        		if(var3temp>armesTempDeRecharge[pistoletType-1])
+		                    clockRecharge+=Time.deltaTime;
+			        		if(clockRecharge>armesTempDeRecharge[pistoletType-1])
 		                	{
-		                    	var2temp=0;
-		                    	var3temp =0;
+		                    	ballesTirees=0;
+		                    	clockRecharge =0;
 		                	}
 			        	}
 			        }else{
 						if(armesNombreDeBalle[pistoletType-1]>balles)
 			        	{
 			        	}else{
-                            if (var3temp == 0)
+                            if (clockRecharge == 0)
                             {
                                 AudioSource audio1 = GetComponent<AudioSource>();
                                 audio1.Play();
                             }
-		                    var3temp+=Time.deltaTime;
-			        		if(var3temp>armesTempDeRecharge[pistoletType-1])
+		                    clockRecharge+=Time.deltaTime;
+			        		if(clockRecharge>armesTempDeRecharge[pistoletType-1])
 		                	{
-		                    	var2temp=0;
-		                    	var3temp =0;
+		                    	ballesTirees=0;
+		                    	clockRecharge =0;
 		                	}
 			        	}
 			        }
