@@ -57,7 +57,7 @@ public class CameSceneChange : MonoBehaviour
 			
 			if(moment == 1)
 			{
-				Application.LoadLevel ("" + sceneN + "");
+				Application.LoadLevel (sceneN);
 			}
 		}
 	}

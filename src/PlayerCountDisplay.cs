@@ -17,9 +17,9 @@ public class PlayerCountDisplay : MonoBehaviour {
         {
             if (grenades == true)
             {
-                GetComponent<TextMesh>().text = "Joueurs : " + GameObject.FindGameObjectsWithTag("joueurPrincipalé").Length.ToString() + " Grenades : " + this.gameObject.transform.parent.gameObject.GetComponent<WeaponController>().grenade.ToString() + "";
+                GetComponent<TextMesh>().text = "Joueurs : " + GameObject.FindGameObjectsWithTag("joueurPrincipalé").Length.ToString() + " Grenades : " + this.gameObject.transform.parent.gameObject.GetComponent<WeaponController>().grenade.ToString();
             }else{
-				GetComponent<TextMesh>().text = "Joueurs : " + GameObject.FindGameObjectsWithTag("joueurPrincipalé").Length.ToString() + "";
+				GetComponent<TextMesh>().text = "Joueurs : " + GameObject.FindGameObjectsWithTag("joueurPrincipalé").Length.ToString();
             }
         }else{
 		    GetComponent<TextMesh>().text = "";

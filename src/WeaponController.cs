@@ -90,7 +90,7 @@ public class WeaponController : MonoBehaviour {
                 latetatoto = (armesNombreDeBalle[pistoletType-1]-ballesTirees)+"/"+armesNombreDeBalle[pistoletType-1];
                 if ((armesNombreDeBalle[pistoletType-1]-ballesTirees)<0)
                 {
-                    latetatoto = "0/"+armesNombreDeBalle[pistoletType-1]+"";
+                    latetatoto = "0/"+armesNombreDeBalle[pistoletType-1];
                 }
             }
 		}
@@ -409,7 +409,6 @@ public class WeaponController : MonoBehaviour {
 			            }else if(inventaire[4]>0)
 			            {
 			            	inventaire[inventaireselection-1]=pistoletType;
-			            	inventaireselection = inventaireselection;
 			            }
 			            pistoletType = inventaire[inventaireselection-1];
 				        ballesTirees = armesNombreDeBalle[pistoletType-1]+1;
@@ -477,8 +476,6 @@ public class WeaponController : MonoBehaviour {
 			            }else if(inventaire[4]>0)
 			            {
 			            	inventaire[inventaireselection-1]=pistoletType;
-			            	inventaireselection = inventaireselection;
-
 			            }
 			            pistoletType = inventaire[inventaireselection-1];
 				        ballesTirees = armesNombreDeBalle[pistoletType-1]+1;

@@ -37,7 +37,7 @@ public class connectnet3 : MonoBehaviour
 		// random between n1 and n2, at n1's height.
 		if (pasaleatoire == true)
 		{
-			PhotonNetwork.Instantiate(playerPrefabName, new Vector3(transform.position.x ,transform.position.y , transform.position.z), transform.rotation, 0);
+			PhotonNetwork.Instantiate(playerPrefabName, transform.position, transform.rotation, 0);
 			
 			joueurInstance = true;
 		}
