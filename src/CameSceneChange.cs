@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class CameSceneChange : MonoBehaviour
 {
-	private int typeJeu; //0 = noir 1 = release 2 = go scene
+	private int phase; //0 = noir 1 = release 2 = go scene
 	private float moment;
-	private float ah;
+	private float alpha;
 
 	public string sceneN = string.Empty;
 
 	// Use this for initialization
 	void Start()
 	{
-		typeJeu = 0;
+		phase = 0;
 		moment = 0;
 	}
 	
@@ -21,7 +21,7 @@ public class CameSceneChange : MonoBehaviour
 	{
 		// Phase 0 fades from opaque black to clear over one second. Phase 1 then idles until
 		// sceneCH starts phase 2.
-		if(typeJeu == 0)
+		if(phase == 0)
 		{
 			moment = moment + Time.deltaTime;
 
@@ -30,19 +30,19 @@ public class CameSceneChange : MonoBehaviour
 				moment = 1;
 			}
 
-			ah = -(moment - 1);
+			alpha = -(moment - 1);
 
-			gameObject.GetComponent<Renderer>().material.color = new Color(0, 0, 0, ah);
+			gameObject.GetComponent<Renderer>().material.color = new Color(0, 0, 0, alpha);
 
 			// The exact comparison works because moment is clamped to exactly 1.
 			if(moment == 1)
 			{
-				typeJeu = 1;
+				phase = 1;
 			}
 		}
 
 		// Phase 2 fades back to black over one second, then loads sceneN.
-		if(typeJeu == 2)
+		if(phase == 2)
 		{
 			moment = moment + Time.deltaTime;
 
@@ -51,9 +51,9 @@ public class CameSceneChange : MonoBehaviour
 				moment = 1;
 			}
 
-			ah = moment;
+			alpha = moment;
 
-			gameObject.GetComponent<Renderer>().material.color = new Color(0, 0, 0, ah);
+			gameObject.GetComponent<Renderer>().material.color = new Color(0, 0, 0, alpha);
 			
 			if(moment == 1)
 			{
@@ -66,7 +66,7 @@ public class CameSceneChange : MonoBehaviour
 	{
 		// Resetting moment restarts the fade from clear, even if another fade is in progress.
 		moment = 0;
-		typeJeu = 2;
+		phase = 2;
 
 		sceneN = niScene;
 	}
